@@ -1,0 +1,28 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game afresh for each test, as the example does, and plays it with the example's commands.
+/// </summary>
+public abstract class Play {
+
+	protected Play() {
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1;
+		Global.isInMiniGame = Global.isInPause = false;
+		Engine.output = line => { };
+		Engine.printed.Clear();
+		Game.Begin();
+	}
+
+	protected static void Do(params string[] commands) {
+		foreach (string command in commands) Game.Do(command);
+	}
+
+	protected static bool Printed(string line) { return Engine.printed.Contains(line); }
+	protected static bool Drawn(string text) { return Engine.draws.Any(d => d.text == text); }
+	protected static GameObject Obj(string name) { return Engine.Get(name); }
+}
