@@ -7,6 +7,10 @@ public class MiniGame : MonoBehaviour
     public byte questNumber;
     public GameObject gameCamera;
     private GameObject mainCamera;
+    [HideInInspector]
+    public GameObject rightTouchPad;
+    [HideInInspector]
+    public GameObject singleJoystick;
     public bool showReplicWin;
     public byte replicNumber;
     public bool makeHidden;
@@ -17,9 +21,11 @@ public class MiniGame : MonoBehaviour
 	// Use this for initialization
 	void Start () {
         qm = GameObject.Find("Quest Manager").GetComponent<QuestManager>();
-        // Cached in Start because StartGame deactivates this object, and GameObject.Find does not
+        // Cached in Start because StartGame deactivates these objects, and GameObject.Find does not
         // return inactive objects.
         mainCamera = GameObject.Find("Main Camera");
+        rightTouchPad = GameObject.Find("RightTouchPad");
+        singleJoystick = GameObject.Find("Single Joystick");
 	}
 	
 	// Update is called once per frame
@@ -36,8 +42,8 @@ public class MiniGame : MonoBehaviour
     {
         winGame = true; 
         Global.isInMiniGame = false;
-        GameObject.Find("RightTouchPad").SetActive(true);
-        GameObject.Find("Single Joystick").SetActive(true);
+        rightTouchPad.SetActive(true);
+        singleJoystick.SetActive(true);
         if (disableSpawn)
         {
             // With canSpawn off, angelaSpawner removes any pursuer and holds its wait at 60.

@@ -196,10 +196,10 @@ public class Mosaic : MonoBehaviour {
 	void QuitLose()
 	{
 
-		// GameObject.Find only returns active objects, so these controls must still be active here
-		// or Find returns null and this throws.
-		GameObject.Find("RightTouchPad").SetActive(true);
-		GameObject.Find("Single Joystick").SetActive(true);
+		// StartGame turned these controls off, and GameObject.Find does not return inactive
+		// objects, so they come from the MiniGame that keeps them.
+		myMiniGame.rightTouchPad.SetActive(true);
+		myMiniGame.singleJoystick.SetActive(true);
 
 
 		Debug.Log("loseExit");
