@@ -15,6 +15,8 @@ public static class Scenes {
 		case 2: Obj("Loading").AddComponent<Loading>(); return "Loading";
 		case 3: Village(); return "Village";
 		case 4: Obj("End").AddComponent<End>().guiskin = Skin(); return "End";
+		case 5: DogChase(); return "Dog chase";
+		case 6: OldPursuer(); return "Old pursuer";
 		default: return null;
 		}
 	}
@@ -217,5 +219,54 @@ public static class Scenes {
 		dialog.replicsRus = Lines("Я: Итак, я здесь. Что дальше?|...: Итак, ты должен собрать 6 древних табличек.|Я: Где они? Здесь темно.|...: Ищи их возле построек и внимательно прислушивайся к звукам вокруг. Это может помочь.|...: Компас поможет сориентироваться.|Я: Возьму фонарик. Ну, я пошел.|...: И будь осторожен.|Хм... «Будь осторожен». У меня плохое предчувствие.|Я: Да. Я сделал это. Что теперь?|...: Отличная работа. Миссия выполнена!|Хорошо.");
 		dialog.replicsUkr = Lines("Я: Отже, я тут. Що далі?|...: Отже, ти маєш зібрати 6 стародавніх табличок.|Я: Де вони? Тут темно.|...: Шукай їх біля будівель і уважно прислухайся до звуків навколо. Це може допомогти.|...: Компас допоможе зорієнтуватися.|Я: Візьму ліхтарик. Ну, я пішов.|...: І будь обережний.|Хм... «Будь обережний». У мене погане передчуття.|Я: Так. Я зробив це. Що тепер?|...: Чудова робота. Місію виконано!|Добре.");
 		dialog.replicsChn = Lines("我：好的，我到了。接下來呢？|……：你必須收集六塊古老的石板。|我：它們在哪裡？這裡很黑。|……：在建築物附近尋找它們，也要仔細聆聽周圍的聲音。這會有幫助。|……：指南針會幫你辨別方向。|我：我帶上手電筒。我出發了。|……：要小心。|嗯……「要小心」。我對此有種不好的預感。|我：是的，我做到了。現在呢？|……：做得好。任務完成！|好的。");
+	}
+
+	// The camera looks along +Z from above the player; the dog comes from 30 units ahead.
+	static void DogChase() {
+		GameObject cam = Tagged(Obj("Main Camera", 0, 2, 0), "MainCamera");
+		cam.AddComponent<Camera>();
+		Audio(cam, "chaseMusic", true);
+		GameObject dog = Obj("Dog");
+		dog.AddComponent<NavMeshAgent>();
+		dog.AddComponent<Animation>();
+		Box(dog);
+		DogBehavior behaviour = dog.AddComponent<DogBehavior>();
+		behaviour.anims.Add(Named<AnimationClip>("run"));
+		behaviour.anims.Add(Named<AnimationClip>("catch"));
+		behaviour.guiskin = Skin();
+		Obj("DogLight", 0, 1, 0, dog).AddComponent<Light>().enabled = false;
+		Obj("DogCamera", 0, 1, -1, dog).AddComponent<Camera>().enabled = false;
+		Spawner spawner = cam.AddComponent<Spawner>();
+		spawner.dog = Engine.Prefab(dog);
+		spawner.spawnPoint = Obj("DogSpawnPoint", 0, 1, 30).transform;
+		spawner.losed = Clip("losed");
+		Box(Obj("Player", 0, 1, 0), 1, 2, 1);
+		Pad("Single Joystick");
+		Obj("SpotLight", 0, 3, 0).AddComponent<Light>().intensity = 1;
+	}
+
+	// The player looks along +Z; spawn points stand 20, 45 and 60 units away.
+	static void OldPursuer() {
+		GameObject cam;
+		Player(out cam);
+		Pad("RightTouchPad");
+		Pad("Single Joystick");
+		Audio(Obj("AudioEffects"), null);
+		GameObject angela = Pursuer();
+		angela.AddComponent<NavMeshAgent>().speed = 2;
+		angela.AddComponent<angelaBehaviourOld>().agentSpeed = 4;
+		angelaSpawnerOld spawner = Obj("angelaSpawnerOld").AddComponent<angelaSpawnerOld>();
+		spawner.points.Add(Obj("SpawnPointNear", 0, 1, 20).transform);
+		spawner.points.Add(Obj("SpawnPointAhead", 0, 1, 45).transform);
+		spawner.points.Add(Obj("SpawnPointFar", 60, 1, 0).transform);
+		spawner.canSpawn = true;
+		spawner.timeMin = 5;
+		spawner.timeMax = 10;
+		spawner.timeMinDestroy = 6;
+		spawner.timeMaxDestroy = 10;
+		spawner.angelaPrefab = angela;
+		spawner.scarySee = Clip("scarySee");
+		spawner.catchAudio = Clip("catchAudio");
+		spawner.guiskin = Skin();
 	}
 }

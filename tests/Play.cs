@@ -22,6 +22,13 @@ public abstract class Play {
 		foreach (string command in commands) Game.Do(command);
 	}
 
+	// Runs frames until the condition holds, for at most the given seconds; returns the time waited.
+	protected static float Until(System.Func<bool> done, float most) {
+		float waited = 0;
+		for (; !done() && waited < most; waited += Time.step) Do("wait 0.05");
+		return waited;
+	}
+
 	protected static bool Printed(string line) { return Engine.printed.Contains(line); }
 	protected static bool Drawn(string text) { return Engine.draws.Any(d => d.text == text); }
 	protected static GameObject Obj(string name) { return Engine.Get(name); }
