@@ -78,7 +78,7 @@ public static class Game {
 				Console.WriteLine("commands: click X Y | drag X1 Y1 X2 Y2 | key Escape | wait SECONDS | load N | move NAME X Y Z | pref KEY VALUE | show [NAME]");
 				break;
 			}
-		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException) {
+		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
 			Console.WriteLine("? " + line + ": " + e.Message);
 		}
 	}

@@ -45,8 +45,6 @@ namespace UnityEngine {
 	}
 
 	public class AnimationState {
-		public string name;
-		public AnimationClip clip;
 		public float speed = 1, time;
 	}
 
@@ -58,7 +56,7 @@ namespace UnityEngine {
 		public AnimationState this[string name] { get { AnimationState s; states.TryGetValue(name, out s); return s; } }
 
 		public void AddClip(AnimationClip clip, string newName) {
-			states[newName] = new AnimationState { name = newName, clip = clip };
+			states[newName] = new AnimationState();
 		}
 
 		public bool Play() { return clip != null && Start(clip.name); }
@@ -153,7 +151,6 @@ namespace UnityEngine {
 				if (t > 0 && t <= best) {
 					best = t;
 					hitInfo.collider = c;
-					hitInfo.distance = t;
 				}
 			}
 			return hitInfo.collider != null;

@@ -135,7 +135,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public float distance;
 	}
 
 	public struct Plane {
