@@ -55,7 +55,7 @@ public class DogTests : Play {
 		Assert.InRange(Until(() => Drawn("Next"), 5), 2.9f, 3.1f);
 		Do("wait 1");
 		Assert.True(Printed("[animation] Dog(Clone): catch"));
-		Assert.Single(Engine.printed.FindAll(l => l == "[sound] Main Camera: losed"));
+		Assert.Equal(1, Count("[sound] Main Camera: losed"));
 		Do("click 100 80");
 		Assert.Equal(0, Engine.loadedLevel);
 	}

@@ -44,7 +44,7 @@ public class MenuTests : Play {
 		Do("load 0");
 		Assert.False(Printed("[ad] shown"));
 		Do("pref ShowAds 1", "load 0", "load 0");
-		Assert.Single(Engine.printed.FindAll(l => l == "[ad] shown"));
+		Assert.Equal(1, Count("[ad] shown"));
 		Assert.Equal(0, PlayerPrefs.GetInt("ShowAds"));
 	}
 

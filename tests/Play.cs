@@ -30,6 +30,7 @@ public abstract class Play {
 	}
 
 	protected static bool Printed(string line) { return Engine.printed.Contains(line); }
+	protected static int Count(string line) { return Engine.printed.Count(l => l == line); }
 	protected static bool Drawn(string text) { return Engine.draws.Any(d => d.text == text); }
 	protected static GameObject Obj(string name) { return Engine.Get(name); }
 }

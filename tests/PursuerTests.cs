@@ -7,8 +7,6 @@ public class PursuerTests : Play {
 
 	static float WaitForClone(float most) { return Until(() => Obj(Clone) != null, most); }
 
-	static int Count(string line) { return Engine.printed.FindAll(l => l == line).Count; }
-
 	void StartSpawning() {
 		Do("load 3", "wait 6", "move Player 0 1 7");
 		Engine.printed.Clear();

@@ -7,7 +7,6 @@ public class VillageTests : Play {
 	public VillageTests() { Do("load 3"); }
 
 	static Transform Pose(string name) { return Obj(name).transform; }
-	static int Sounds(string line) { return Engine.printed.Count(l => l == line); }
 
 	[Fact]
 	public void TheIntroShowsItsCameraThenGivesTheViewBack() {
@@ -151,18 +150,18 @@ public class VillageTests : Play {
 		Do("move Player 0 1 21");
 		Assert.False(Obj("Lamp").GetComponent<Light>().enabled);
 		Do("move Player -20 1 26", "move Player -20 1 28", "move Player -20 1 0", "move Player -20 1 28");
-		Assert.Equal(1, Sounds("[sound] Bell: bell"));
+		Assert.Equal(1, Count("[sound] Bell: bell"));
 	}
 
 	[Fact]
 	public void ScarySoundsComeAfterTwentyToThirtySecondsThenEveryThirtyToForty() {
 		Do("wait 19.9");
-		Assert.Equal(0, Sounds("[sound] ScaryAudio: whisper"));
+		Assert.Equal(0, Count("[sound] ScaryAudio: whisper"));
 		Do("wait 10");
-		Assert.Equal(1, Sounds("[sound] ScaryAudio: whisper"));
+		Assert.Equal(1, Count("[sound] ScaryAudio: whisper"));
 		Do("wait 19.9");
-		Assert.Equal(1, Sounds("[sound] ScaryAudio: whisper"));
+		Assert.Equal(1, Count("[sound] ScaryAudio: whisper"));
 		Do("wait 20");
-		Assert.Equal(2, Sounds("[sound] ScaryAudio: whisper"));
+		Assert.Equal(2, Count("[sound] ScaryAudio: whisper"));
 	}
 }

@@ -33,14 +33,17 @@ namespace UnityEngine {
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		internal static Rect area;
 
+		// A rect inside the current GUILayout area, on the screen.
+		static Rect OnScreen(Rect rect) { return new Rect(rect.x + area.x, rect.y + area.y, rect.width, rect.height); }
+
 		internal static void Add(string kind, Rect rect, string text) {
 			double angle = (Math.Atan2(matrix[1, 0], matrix[0, 0]) * 180 / Math.PI + 360) % 360;
-			Engine.draws.Add(new Draw { kind = kind, rect = new Rect(rect.x + area.x, rect.y + area.y, rect.width, rect.height), text = text, angle = (float)Math.Round(angle, 2) });
+			Engine.draws.Add(new Draw { kind = kind, rect = OnScreen(rect), text = text, angle = (float)Math.Round(angle, 2) });
 		}
 
 		internal static bool Released(Rect rect) {
 			Vector3 m = Input.mousePosition;
-			return Input.GetMouseButtonUp(0) && new Rect(rect.x + area.x, rect.y + area.y, rect.width, rect.height).Contains(new Vector2(m.x, Screen.height - m.y));
+			return Input.GetMouseButtonUp(0) && OnScreen(rect).Contains(new Vector2(m.x, Screen.height - m.y));
 		}
 
 		public static void Label(Rect position, string text) { Add("label", position, text); }
