@@ -42,9 +42,9 @@ public class VideoMaster : MonoBehaviour
     {
         GameObject.Find("Main Camera").GetComponent<Camera>().enabled = false;
         cameras[number].GetComponent<Camera>().enabled = true;
-        // Registered under the name HandlerAnimation plays.
+        // Registered under the name HandlerAnimation plays, and played by that name.
         cameras[number].animation.AddClip(animations[number], "StartCameraAnim");
-        cameras[number].animation.Play();
+        cameras[number].animation.Play("StartCameraAnim");
         isPlaying = number;
         // Durations are whole seconds.
         vtime = times[number];

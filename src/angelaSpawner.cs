@@ -109,8 +109,8 @@ public class angelaSpawner : MonoBehaviour
                     phase = 3;
                 }
                 // Once the pursuer leaves the main camera frustum, phase 2 removes it on the next
-                // frame.
-                if (!GeometryUtility.TestPlanesAABB(GeometryUtility.CalculateFrustumPlanes(Camera.main), angelaSpawned.collider.bounds))
+                // frame. Not in the frame of a catch, which has just turned the main camera off.
+                else if (!GeometryUtility.TestPlanesAABB(GeometryUtility.CalculateFrustumPlanes(Camera.main), angelaSpawned.collider.bounds))
                 {
                     phase = 2;
                 }
@@ -140,7 +140,8 @@ public class angelaSpawner : MonoBehaviour
                 }
             }
         }
-        else if (angelaSpawned != null)
+        // A caught player keeps the catch through a pause; it counts down again on resume.
+        else if (angelaSpawned != null && phase != 3)
         {
             Destroy(angelaSpawned);
             TimeReset(0);

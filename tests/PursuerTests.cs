@@ -28,6 +28,8 @@ public class PursuerTests : Play {
 		Assert.False(Obj("RightTouchPad").activeSelf || Obj("Single Joystick").activeSelf);
 		Assert.True(Printed("[sound] AudioEffects: catchMusic"));
 		Assert.Equal(0, Obj(Clone).GetComponent<angelaBehaviour>().speed);
+		Do("key Escape", "click 640 430");
+		Assert.NotNull(Obj(Clone));
 		Do("wait 5");
 		Assert.Equal(0, Engine.loadedLevel);
 		Assert.Equal(0, PlayerPrefs.GetInt("nextLoad"));
