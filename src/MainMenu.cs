@@ -30,6 +30,7 @@ public class MainMenu : MonoBehaviour {
 		// it; at 720 px each is 120 px.
 		bh=h/3*2/4;
 		currWind=0;
+		selGridInt=PlayerPrefs.GetInt("language");
 		setupLanguage();
 	}
 	
@@ -134,7 +135,8 @@ public class MainMenu : MonoBehaviour {
 			// Three clicks in the 20x20 px bottom-left corner (mouse y is bottom-up) on the about
 			// screen swap the menu music; times is never reset, so it plays only once per menu
 			// load.
-			if (Input.GetMouseButtonDown(0))
+			// OnGUI runs several times a frame; only the mouse-down event counts a click.
+			if (Event.current.type==EventType.MouseDown)
 			{
 				Debug.Log(Input.mousePosition.x);
 				Debug.Log(Input.mousePosition.y);
@@ -159,7 +161,7 @@ public class MainMenu : MonoBehaviour {
 			GUI.Label(new Rect(50,50,500,500), strings[4]);
 			string[] grid=new string[] { "English", "Русский", "Українська", "中國" };
 			GUILayout.BeginArea(new Rect(Screen.width/5, Screen.height/5, 1000, 1000));
-			// selGridInt starts at 0 whenever the menu loads, not at the saved language.
+			// selGridInt starts at the saved language whenever the menu loads.
 			selGridInt=GUILayout.SelectionGrid(selGridInt,grid,1,"toggle");
 			GUILayout.EndArea();
 						

@@ -17,6 +17,14 @@ namespace UnityEngine {
 		public GUIStyle button = new GUIStyle();
 	}
 
+	public enum EventType { MouseDown, MouseUp, Repaint }
+
+	// The event OnGUI runs for: the host runs OnGUI once a frame, for that frame's mouse event if any.
+	public class Event {
+		public static Event current;
+		public EventType type;
+	}
+
 	// One thing drawn in the last frame; angle is the GUI matrix's rotation when it was drawn.
 	public class Draw {
 		public string kind, text;
