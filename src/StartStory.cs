@@ -90,7 +90,9 @@ public class StartStory : MonoBehaviour {
 	void OnGUI ()
 	{
 		GUI.skin=guiskin;
-		GUI.Label(new Rect(w/10,h/3,w/5*4,500),replics[currReplic]);
+		// After the ninth line the load is pending, and OnGUI may run again before it.
+		if (currReplic<9)
+			GUI.Label(new Rect(w/10,h/3,w/5*4,500),replics[currReplic]);
 		// Button height is a sixth of the screen width, so it stays in proportion to the width.
 		if (GUI.Button(new Rect(w-w/3,h-w/6,w/3,w/6),next))
 		{
