@@ -201,7 +201,7 @@ public class Take : MonoBehaviour {
 					GameObject.Find("Player").GetComponent("ChangeSensetive").SendMessage("Change", hSbarValue);
 					currScreen = 0;
 				}
-				if(GUI.Button(new Rect(Screen.width/4,3*(Screen.height/4),Screen.width/4, Screen.height/5), "Default"))
+				if(GUI.Button(new Rect(Screen.width/2,3*(Screen.height/4),Screen.width/4, Screen.height/5), "Default"))
  				{
 					hSbarValue = 5f;
 				}
