@@ -100,6 +100,8 @@ public class Mosaic : MonoBehaviour {
 								}
 							}
 						}
+						// Leaves both loops, so a click on overlapping tiles lifts only one.
+						i=4;
 						break;
 					}
 				}
