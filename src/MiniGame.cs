@@ -46,7 +46,7 @@ public class MiniGame : MonoBehaviour
         singleJoystick.SetActive(true);
         if (disableSpawn)
         {
-            // With canSpawn off, angelaSpawner removes any pursuer and holds its wait at 60.
+            // With canSpawn off, angelaSpawner removes any pursuer and waits until it is on again.
             GameObject.Find("angelaSpawnerObject").GetComponent<angelaSpawner>().canSpawn = false;
         }
         if (showReplicWin)

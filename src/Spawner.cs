@@ -58,9 +58,7 @@ public class Spawner : MonoBehaviour {
 			#region first phase
 			if (time<=0 && canDo && phase==1)
 			{
-				// An all-zero quaternion is not a valid rotation; the spawned object's orientation
-				// is left to Unity's handling of it.
-				cre=Instantiate(dog, spawnPoint.position, new Quaternion(0, 0, 0, 0)) as GameObject;
+				cre=Instantiate(dog, spawnPoint.position, Quaternion.identity) as GameObject;
 
 				if (compl==1)
 				{
@@ -80,6 +78,8 @@ public class Spawner : MonoBehaviour {
                 // resetTime2 delay once the enemy leaves view.
                 time = 10;
                 canDo = false;
+                // A new enemy has not left view yet, so its first time out of view starts the timer.
+                temp = true;
 			}
 			#endregion
 

@@ -42,8 +42,10 @@ public class angelaSpawner : MonoBehaviour
         }
         else if (!canSpawn && canSpawnPrevious)
         {
-            // While spawning is off after having been on, the wait is held at 60 seconds.
+            // The falling edge sets the wait to 60 seconds and clears the edge, so spawning on
+            // again draws a fresh wait.
             time = 60;
+            canSpawnPrevious = false;
         }
 
 
@@ -66,7 +68,7 @@ public class angelaSpawner : MonoBehaviour
                         {
                             Debug.Log("visible detected");
                             // The pursuer appears at pointSpawn, not at the ray hit point.
-                            angelaSpawned = Instantiate(angelaPrefab, pointSpawn.position, new Quaternion(0, 0, 0, 0)) as GameObject;
+                            angelaSpawned = Instantiate(angelaPrefab, pointSpawn.position, Quaternion.identity) as GameObject;
                             phase = 1;
                             // The scare sound plays only on the first spawn for this spawner.
                             if (!firstSeen)

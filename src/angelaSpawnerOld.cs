@@ -105,7 +105,7 @@ public class angelaSpawnerOld : MonoBehaviour
 
             // nowSee only becomes true again after seen clears, so looking back does not stop the
             // removal countdown.
-            if (!seen && GeometryUtility.TestPlanesAABB(GeometryUtility.CalculateFrustumPlanes(Camera.main), angelaSpawned.collider.bounds) && Vector3.Distance(GameObject.Find("Player").transform.position, angelaSpawned.transform.position) < 15)
+            if (!seen && Camera.main != null && GeometryUtility.TestPlanesAABB(GeometryUtility.CalculateFrustumPlanes(Camera.main), angelaSpawned.collider.bounds) && Vector3.Distance(GameObject.Find("Player").transform.position, angelaSpawned.transform.position) < 15)
             {
                 seen = true;
                 nowSee = true; 
@@ -192,7 +192,7 @@ public class angelaSpawnerOld : MonoBehaviour
                 symbol = point;
             }
         }
-        angelaSpawned = Instantiate(angelaPrefab, symbol.position, new Quaternion(0,0,0,0)) as GameObject;
+        angelaSpawned = Instantiate(angelaPrefab, symbol.position, Quaternion.identity) as GameObject;
 
     }
 

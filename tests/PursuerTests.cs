@@ -71,7 +71,7 @@ public class PursuerTests : Play {
 	}
 
 	[Fact]
-	public void WithSpawningOffAgainTheWaitIsHeldAtSixty() {
+	public void SpawningOffRemovesThePursuerAndOnAgainStartsANewWait() {
 		StartSpawning();
 		WaitForClone(40);
 		angelaSpawner spawner = Obj("angelaSpawnerObject").GetComponent<angelaSpawner>();
@@ -79,7 +79,7 @@ public class PursuerTests : Play {
 		Do("wait 100");
 		Assert.Null(Obj(Clone));
 		spawner.canSpawn = true;
-		Assert.InRange(WaitForClone(70), 59.9f, 60.1f);
+		Assert.InRange(WaitForClone(70), 19.9f, 30);
 	}
 
 	[Fact]

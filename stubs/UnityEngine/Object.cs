@@ -26,7 +26,7 @@ namespace UnityEngine {
 			GameObject clone = ((GameObject)original).Clone(null);
 			clone.name = original.name + "(Clone)";
 			clone.transform.position = position;
-			if (rotation.x != 0 || rotation.y != 0 || rotation.z != 0 || rotation.w != 0) clone.transform.rotation = rotation;
+			clone.transform.rotation = rotation;
 			clone.Activated();
 			return clone;
 		}
