@@ -29,7 +29,7 @@ public class Take : MonoBehaviour {
 	public Texture2D[] buttTextures = new Texture2D[2];
 	public Texture2D[] buttTexturesPressed = new Texture2D[2];
 	private GameObject rightJoystick;
-	private GameObject leftJoysrick;
+	private GameObject leftJoystick;
 
 	//sensetive bar
 	private float hSbarValue = 5f;
@@ -60,7 +60,7 @@ public class Take : MonoBehaviour {
 		}
 
 		rightJoystick = GameObject.Find("RightTouchPad");
-		leftJoysrick = GameObject.Find("Single Joystick");
+		leftJoystick = GameObject.Find("Single Joystick");
 
 	}
 	
@@ -79,8 +79,7 @@ public class Take : MonoBehaviour {
 			// never trigger interactions.
 			if(Mathf.Abs(tempPos.x - mouseStartPos.x) < 10)
 			{
-				Vector3 tempPos1 = Input.mousePosition;
-				if(Mathf.Abs(tempPos1.y - mouseStartPos.y) < 10)
+				if(Mathf.Abs(tempPos.y - mouseStartPos.y) < 10)
 				{
 				startClick = false;
 				RaycastHit hit = new RaycastHit();
@@ -144,14 +143,14 @@ public class Take : MonoBehaviour {
 					Time.timeScale = 0f;
 					Global.isInPause = true;
 					rightJoystick.SetActive(false);
-					leftJoysrick.SetActive(false);
+					leftJoystick.SetActive(false);
 				}
 				else if(paused == false)
 				{
 					Time.timeScale = 1f;
 					Global.isInPause = false;
 					rightJoystick.SetActive(true);
-					leftJoysrick.SetActive(true);
+					leftJoystick.SetActive(true);
 				}
 			}
 		}
@@ -176,7 +175,7 @@ public class Take : MonoBehaviour {
 				{
 					Time.timeScale = 1f;
 					rightJoystick.SetActive(true);
-					leftJoysrick.SetActive(true);
+					leftJoystick.SetActive(true);
 					Global.isInPause = false;
 					paused = false;
 					
