@@ -123,7 +123,7 @@ public class angelaSpawner : MonoBehaviour
 
                 Destroy(angelaSpawned);
                 TimeReset(0);
-                phase = 0; ;
+                phase = 0;
                 angelaSpawned = null;
                 TimeReset(0);
 
