@@ -9,7 +9,7 @@ public class DogBehavior : MonoBehaviour
 	public GUISkin guiskin;
 
 	private NavMeshAgent agent;
-	private bool one;
+	private bool chasing;
 	private float time;
 
 	// Use this for initialization
@@ -31,7 +31,7 @@ public class DogBehavior : MonoBehaviour
 
 		agent   = GetComponent<NavMeshAgent>();
 		GetComponent<Animation>().clip = anims[0];
-		one = true;
+		chasing = true;
 
 		time = 3f;
 	}
@@ -40,7 +40,7 @@ public class DogBehavior : MonoBehaviour
 	void Update ()
 	{
 		// Chases the player's current position only until the catch.
-		if(one) 
+		if(chasing) 
 		{
 			target = GameObject.Find("Player").transform;
 			agent.SetDestination(target.position);
@@ -59,7 +59,7 @@ public class DogBehavior : MonoBehaviour
 		// only while the dog stays this close.
 		if(Vector3.Distance(transform.position, target.position) < 3) 
 		{
-			if(one) {
+			if(chasing) {
 
 				Camera.main.GetComponent<AudioSource>().Stop();
 				Camera.main.GetComponent<AudioSource>().clip = Camera.main.GetComponent<Spawner>().losed;
@@ -75,9 +75,9 @@ public class DogBehavior : MonoBehaviour
 				GameObject.Find("Single Joystick").GetComponent<GUITexture>().enabled = false;
 
 				GameObject.Find("SpotLight").GetComponent<Light>().enabled = false;
-				one = false;
+				chasing = false;
 			}
-			if(!one) 
+			if(!chasing) 
 			{
 				time -= Time.deltaTime;
 			}

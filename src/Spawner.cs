@@ -18,7 +18,7 @@ public class Spawner : MonoBehaviour {
 	public bool playing;
 	int compl;
     GameObject cre;
-    bool temp = true;
+    bool wasInView = true;
     public AudioClip losed;
 	// Use this for initialization
 	void Start () 
@@ -79,7 +79,7 @@ public class Spawner : MonoBehaviour {
                 time = 10;
                 canDo = false;
                 // A new enemy has not left view yet, so its first time out of view starts the timer.
-                temp = true;
+                wasInView = true;
 			}
 			#endregion
 
@@ -105,17 +105,17 @@ public class Spawner : MonoBehaviour {
 				if (!GeometryUtility.TestPlanesAABB(planes, cre.collider.bounds))
 				{
 					canDo = true;
-					// temp restarts the leave timer only once per time out of view; coming back
-					// into view cancels the despawn until it leaves again.
-					if (temp)
+					// wasInView restarts the leave timer only once per time out of view; coming
+					// back into view cancels the despawn until it leaves again.
+					if (wasInView)
 					{
 						resetTime2();
-						temp = false;
+						wasInView = false;
 					}
 				}
 				else if (GeometryUtility.TestPlanesAABB(planes, cre.collider.bounds))
 				{
-					temp = true;
+					wasInView = true;
 					canDo = false;
 				}
 			}

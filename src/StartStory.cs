@@ -13,12 +13,12 @@ public class StartStory : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		int temp=PlayerPrefs.GetInt("language");
+		int language=PlayerPrefs.GetInt("language");
 
 		w=Screen.width;
 		h=Screen.height;
 
-		if (temp==0)
+		if (language==0)
 		{
 			next="Next";
 
@@ -33,7 +33,7 @@ public class StartStory : MonoBehaviour {
 			replics[8]="<Click on the compass to see the map>";
 		}
 
-		else if (temp==1)
+		else if (language==1)
 		{
 			next="Далее";
 
@@ -48,7 +48,7 @@ public class StartStory : MonoBehaviour {
 			replics[8]="<Нажмите на компас, чтобы увидеть карту>";
 		}
 
-		else if (temp==2)
+		else if (language==2)
 		{
 			next="Далі";
 
@@ -63,7 +63,7 @@ public class StartStory : MonoBehaviour {
 			replics[8]="<Натисніть на компас, щоб побачити мапу>";
 		}
 
-		else if (temp==3)
+		else if (language==3)
 		{
 			next="進一步";
 

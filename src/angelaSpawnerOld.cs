@@ -177,7 +177,7 @@ public class angelaSpawnerOld : MonoBehaviour
     {
         seen = false;
         TimeReset(1);
-        Transform symbol = null;
+        Transform nearestPoint = null;
         Transform player = GameObject.Find("Player").transform;
         float minDistance = 1000;
 
@@ -189,10 +189,10 @@ public class angelaSpawnerOld : MonoBehaviour
             if(tempDistance < minDistance && tempDistance > 30)
             {
                 minDistance = tempDistance;
-                symbol = point;
+                nearestPoint = point;
             }
         }
-        angelaSpawned = Instantiate(angelaPrefab, symbol.position, Quaternion.identity) as GameObject;
+        angelaSpawned = Instantiate(angelaPrefab, nearestPoint.position, Quaternion.identity) as GameObject;
 
     }
 
