@@ -159,7 +159,7 @@ public class Mosaic : MonoBehaviour {
 
 			// All 16 slots must be occupied before the order is checked; otherwise it counts as a
 			// loss.
-			if (countSeq==16)
+			if (countSeq==isFree.Length)
 			{
 				byte[] trueSequence={2,7,5,1,3,15,10,4,11,6,13,0,8,12,9,14};
 
@@ -173,7 +173,7 @@ public class Mosaic : MonoBehaviour {
 					}
 				}
 
-				if (allItemsSeq==16)
+				if (allItemsSeq==trueSequence.Length)
 				{
 					maincamera.SetActive(true);
 					myMiniGame.WinGame();

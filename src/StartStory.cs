@@ -91,13 +91,13 @@ public class StartStory : MonoBehaviour {
 	{
 		GUI.skin=guiskin;
 		// After the ninth line the load is pending, and OnGUI may run again before it.
-		if (currReplic<9)
+		if (currReplic<replics.Length)
 			GUI.Label(new Rect(w/10,h/3,w/5*4,500),replics[currReplic]);
 		// Button height is a sixth of the screen width, so it stays in proportion to the width.
 		if (GUI.Button(new Rect(w-w/3,h-w/6,w/3,w/6),next))
 		{
 			currReplic++;
-			if (currReplic==9)
+			if (currReplic==replics.Length)
 			{
 				PlayerPrefs.SetInt("nextLoad",3);
 				Application.LoadLevel(2);
